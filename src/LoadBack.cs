@@ -66,8 +66,8 @@ public class LoadBack : MonoBehaviour
 
         print("Fazendo requisição da imagem na URL -> " + urlText);
 
-        var requestText = UnityWebRequest.Get(urlText);
-        var requestImage = UnityWebRequestTexture.GetTexture(urlImage);
+        using var requestText = UnityWebRequest.Get(urlText);
+        using var requestImage = UnityWebRequestTexture.GetTexture(urlImage);
 
         // The text request finishes before the image request is sent, so the two run one after the
         // other.
@@ -80,7 +80,7 @@ public class LoadBack : MonoBehaviour
         {
             Texture2D myTexture = ((DownloadHandlerTexture)requestImage.downloadHandler).texture;
             Rect myRect = new Rect(0f, 0f, myTexture.width, myTexture.height);
-            Vector2 myPivot = new Vector2(myTexture.width / 2f, myTexture.height / 2f);
+            Vector2 myPivot = new Vector2(0.5f, 0.5f);
             
             Sprite mySprite = Sprite.Create(myTexture, myRect, myPivot);
             imgShow.sprite = mySprite;

@@ -53,7 +53,7 @@ namespace UnityEngine.Networking
         public Texture2D texture { get { var image = StbImageSharp.ImageResult.FromMemory(data); return new() { width = image.Width, height = image.Height }; } }
     }
 
-    public class UnityWebRequest
+    public class UnityWebRequest : IDisposable
     {
         public enum Result { Success, ConnectionError, ProtocolError }
         static readonly HttpClient client = new();
@@ -62,6 +62,7 @@ namespace UnityEngine.Networking
         public DownloadHandler downloadHandler = new();
 
         public static UnityWebRequest Get(string url) => new() { url = url };
+        public void Dispose() { }
 
         public UnityWebRequest SendWebRequest()
         {
