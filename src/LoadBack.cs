@@ -82,8 +82,7 @@ public class LoadBack : MonoBehaviour
             Rect myRect = new Rect(0f, 0f, myTexture.width, myTexture.height);
             Vector2 myPivot = new Vector2(0.5f, 0.5f);
             
-            Sprite mySprite = Sprite.Create(myTexture, myRect, myPivot);
-            imgShow.sprite = mySprite;
+            imgShow.sprite = Sprite.Create(myTexture, myRect, myPivot);
             txtLabel.text = requestText.downloadHandler.text;
         }
 
